@@ -22,7 +22,7 @@ namespace EvraLix.NF_e.Util
         /// <param name="url">Caminho que será enviado o XML</param>
         /// <param name="proxy">Caminho do proxy caso a empresa utilize</param>
         /// <returns></returns>
-        public XmlDocument TransmitirNFE(XmlDocument xmlSOAPEnvelope, X509Certificate2 certificado, string url, WebProxy proxy)
+        public XmlDocument TransmitirNFE(XmlDocument xmlSOAPEnvelope, X509Certificate2 certificado, string url, WebProxy proxy = null)
         {
             //validação do certificado do webserver
             ServicePointManager.ServerCertificateValidationCallback += CustomValidation;
@@ -61,6 +61,8 @@ namespace EvraLix.NF_e.Util
 
             //captura response
             string xmlSOAPResponse = sr.ReadLine();
+            // Closing the response frees the connection; an open one holds a slot of the host's connection limit.
+            webResponse.Close();
 
             //carregando retorno
             XmlDocument xmlDocSOAPResponse = new XmlDocument();

@@ -1,0 +1,55 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using EvraLix.NF_e.Entidade;
+using EvraLix.NF_e.Util;
+
+namespace EvraLix.NF_e.Exemplo
+{
+    /// <summary>
+    /// Exemplo de uso da biblioteca: Exemplo.exe &lt;acao&gt; &lt;entrada.xml&gt; [texto].
+    /// Lê a entidade do arquivo, executa o serviço pedido e imprime a entidade depois dele.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("Uso: Exemplo.exe <acao> <entrada.xml> [texto]");
+                return 2;
+            }
+
+            HostAspNet.Iniciar(Directory.GetCurrentDirectory());
+            X509Certificate2 certificado = new X509Certificate2(ConfigurationManager.AppSettings["CertificadoA1"], ConfigurationManager.AppSettings["SenhaCertificado"], X509KeyStorageFlags.Exportable);
+            string entrada = File.ReadAllText(args[1]);
+            string texto = args.Length > 2 ? args[2] : "";
+
+            switch (args[0])
+            {
+                case "status":
+                    {
+                        int codStatus;
+                        string motivo;
+                        new ConsultaStatusServico().Consultar(Serializacao.XMLParaClasse<NFe>(entrada), certificado, out codStatus, out motivo);
+                        Console.WriteLine("{0} - {1}", codStatus, motivo);
+                        return 0;
+                    }
+                case "cadastro":
+                    {
+                        CadastroContribuinte cadastro = Serializacao.XMLParaClasse<CadastroContribuinte>(entrada);
+                        new ConsultaCadastro().Consultar(cadastro, certificado);
+                        Console.WriteLine(Serializacao.ClasseParaXML(cadastro));
+                        return 0;
+                    }
+                case "inutilizar":
+                    Console.WriteLine(Serializacao.ClasseParaXML(new InutilizaNumeracao().SolicitarInutilizacao(Serializacao.XMLParaClasse<InutilizacaoNumeracaoNFe>(entrada), certificado)));
+                    return 0;
+            }
+
+            Console.Error.WriteLine("Ação desconhecida: " + args[0]);
+            return 2;
+        }
+    }
+}
