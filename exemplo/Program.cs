@@ -48,8 +48,21 @@ namespace EvraLix.NF_e.Exemplo
                     return 0;
             }
 
-            Console.Error.WriteLine("Ação desconhecida: " + args[0]);
-            return 2;
+            NFe nfe = Serializacao.XMLParaClasse<NFe>(entrada);
+            switch (args[0])
+            {
+                case "enviar": new EnvioNFe().TransmitirNFe(nfe, certificado); break;
+                case "recibo": new ConsultaReciboNFe().ConsultaReciboNFE(nfe, certificado); break;
+                case "consultar": new ConsultaNFe().ConsultaSituacaoNFE(nfe, certificado); break;
+                case "cancelar": new CancelamentoNFE().SolicitarCancelamento(nfe, texto, certificado); break;
+                case "cce": new CartaCorrecaoNFe().EnviarCartaCorrecao(nfe, certificado, texto); break;
+                case "confirmar": new ConfirmacaoRecebimento().Confirmar(nfe, certificado); break;
+                default:
+                    Console.Error.WriteLine("Ação desconhecida: " + args[0]);
+                    return 2;
+            }
+            Console.WriteLine(Serializacao.ClasseParaXML(nfe));
+            return 0;
         }
     }
 }

@@ -122,7 +122,7 @@ namespace EvraLix.NF_e
 
             DateTime data;
             data = DateTime.TryParse(dataHoraRecebimento, out data) ? data : DateTime.Now;
-            nfe.DataHoraAutorizacao = ConversorHelper.FormataDataHora(data.ToString());
+            nfe.DataHoraAutorizacao = ConversorHelper.FormataDataHora(data.ToString("s"));
 
             //preenche o Xml de retorno
             if (xmlRetorno.GetElementsByTagName("nfeConsultaNF2Result").Count > 0)

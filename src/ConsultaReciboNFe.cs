@@ -177,7 +177,7 @@ namespace EvraLix.NF_e
 
             DateTime data;
             data = DateTime.TryParse(dataHoraRecebimento, out data) ? data : DateTime.Now;
-            nfe.DataHoraAutorizacao = ConversorHelper.FormataDataHora(data.ToString());
+            nfe.DataHoraAutorizacao = ConversorHelper.FormataDataHora(data.ToString("s"));
             nfe.cMsg = cMsg;
             nfe.xMsg = xMsg;
 

@@ -818,6 +818,7 @@ namespace EvraLix.NF_e
                 {
                     var sn900 = new TNFeInfNFeDetImpostoICMSICMSSN900();
                     sn900.CSOSN = TNFeInfNFeDetImpostoICMSICMSSN900CSOSN.Item900;
+                    sn900.orig = ConverterItem<Torig>(nfeItem.Prod_IcmsOrig);
                     sn900.modBC = ConverterItem<TNFeInfNFeDetImpostoICMSICMSSN900ModBC>(nfeItem.Prod_IcmsModBaseCalculo);
                     sn900.vBC = Decimal2(nfeItem.Prod_IcmsValorBC);
                     if (nfeItem.Prod_IcmsPercReducaoBC > 0m)

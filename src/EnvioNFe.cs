@@ -863,10 +863,8 @@ namespace EvraLix.NF_e
                 if (!string.IsNullOrEmpty(combustivel.Comb_CodigoRegistroCODIF)) comb.CODIF = combustivel.Comb_CodigoRegistroCODIF;
                 if (combustivel.Comb_QuantidadeFaturada > 0) comb.qTemp = ValidarCampo.ValidarCampoDecimal(combustivel.Comb_QuantidadeFaturada, _decimal4casas, '.');
                 
-                // The UF abbreviation is parsed as "Item{abbreviation}", so TUf must have a member
-                // with that name for the abbreviation used.
-                string tempCombUFCons = string.Format("Item{0}", combustivel.Comb_SigraUFConsumo);
-                comb.UFCons = (TUf)Enum.Parse(typeof(TUf), tempCombUFCons);
+                // The UF abbreviation itself is the TUf member name, as for the other UF fields.
+                comb.UFCons = (TUf)Enum.Parse(typeof(TUf), combustivel.Comb_SigraUFConsumo);
                 listaCombustiveis.Add(comb);
             }
 
@@ -1536,6 +1534,7 @@ namespace EvraLix.NF_e
                 case "900":
                     TNFeInfNFeDetImpostoICMSICMSSN900 objICMSSN900 = new TNFeInfNFeDetImpostoICMSICMSSN900();
                     objICMSSN900.CSOSN = TNFeInfNFeDetImpostoICMSICMSSN900CSOSN.Item900;
+                    objICMSSN900.orig = (Torig)Enum.Parse(typeof(Torig), string.Format("Item{0}", nfeItem.Prod_IcmsOrig));
                     itemModBC = string.Format("Item{0}", nfeItem.Prod_IcmsModBaseCalculo);
                     objICMSSN900.modBC = (TNFeInfNFeDetImpostoICMSICMSSN900ModBC)Enum.Parse(typeof(TNFeInfNFeDetImpostoICMSICMSSN900ModBC), itemModBC);
                     objICMSSN900.vBC = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_IcmsValorBC, _decimal2casas, '.');

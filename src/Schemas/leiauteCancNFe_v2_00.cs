@@ -85,7 +85,7 @@ namespace EvraLix.NF_e.Schemas.leiauteCancNFe_v2_00
         public string xJust { get; set; }
 
         [XmlAttribute]
-        public string versao { get; set; }
+        public TEventoInfEventoDetEventoVersao versao { get; set; }
 
     }
 
@@ -204,6 +204,15 @@ namespace EvraLix.NF_e.Schemas.leiauteCancNFe_v2_00
     public enum TEventoInfEventoDetEventoDescEvento
     {
         Cancelamento
+    }
+    /// <summary>
+    /// Versão do detalhe do evento
+    /// </summary>
+    [XmlType(Namespace = "http://www.portalfiscal.inf.br/nfe")]
+    public enum TEventoInfEventoDetEventoVersao
+    {
+        [XmlEnum("1.00")]
+        Item100
     }
     #endregion
 }

@@ -82,7 +82,7 @@ namespace EvraLix.NF_e.Schemas.leiauteConfRecebto_v1_00
         public TEventoInfEventoDetEventoDescEvento descEvento { get; set; }
 
         [XmlAttribute]
-        public string versao { get; set; }
+        public TEventoInfEventoDetEventoVersao versao { get; set; }
 
     }
 
@@ -194,6 +194,15 @@ namespace EvraLix.NF_e.Schemas.leiauteConfRecebto_v1_00
     {
         [XmlEnum("Confirmacao da Operacao")]
         ConfirmacaodaOperacao
+    }
+    /// <summary>
+    /// Versão do detalhe do evento
+    /// </summary>
+    [XmlType(Namespace = "http://www.portalfiscal.inf.br/nfe")]
+    public enum TEventoInfEventoDetEventoVersao
+    {
+        [XmlEnum("1.00")]
+        Item100
     }
     #endregion
 }
