@@ -57,6 +57,8 @@ namespace EvraLix.NF_e.Exemplo
                 case "cancelar": new CancelamentoNFE().SolicitarCancelamento(nfe, texto, certificado); break;
                 case "cce": new CartaCorrecaoNFe().EnviarCartaCorrecao(nfe, certificado, texto); break;
                 case "confirmar": new ConfirmacaoRecebimento().Confirmar(nfe, certificado); break;
+                case "nfce": new EnvioNFCe().TransmitirNFCe(nfe, certificado, nfe.XmlSalvarAquivo); break;
+                case "nfce-contingencia": new EnvioNFCe().TransmitirNFCeContigencia(nfe, certificado); break;
                 default:
                     Console.Error.WriteLine("Ação desconhecida: " + args[0]);
                     return 2;

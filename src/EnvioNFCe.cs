@@ -16,8 +16,8 @@ namespace EvraLix.NF_e
 
 
         /// <summary>
-        /// Resends an envelope already saved on disk by an earlier run, for example one rebuilt in
-        /// contingency mode. The stored XML is sent as it is, without rebuilding or signing it
+        /// Resends the envelope that an earlier run kept as text in XmlEnvio, for example one rebuilt
+        /// in contingency mode. The stored XML is sent as it is, without rebuilding or signing it
         /// again. Any failure only ends up in nfce.Motivo; nothing is thrown to the caller.
         /// </summary>
         public void TransmitirNFCeContigencia(Entidade.NFe nfce, X509Certificate2 certificado)
@@ -28,12 +28,11 @@ namespace EvraLix.NF_e
 
                 //Carregar XML de envio
                 XmlDocument xmlEnvio = new XmlDocument();
-                // nfce.XmlEnvio must hold a file path here. When TransmitirNFCe runs with
-                // salvarAquivosXML false, or after a contingency rebuild, that field holds the XML
-                // text instead, so this check fails for those objects.
-                if (!File.Exists(nfce.XmlEnvio))
+                // nfce.XmlEnvio holds the envelope's XML text, which is what every path of
+                // TransmitirNFCe stores there, the contingency rebuild included.
+                if (string.IsNullOrEmpty(nfce.XmlEnvio))
                     throw new Exception("Não foi possivel carregar o XML de Envio");
-                xmlEnvio.Load(nfce.XmlEnvio);
+                xmlEnvio.LoadXml(nfce.XmlEnvio);
 
                 //Transmitir nfe para o webservice
                 XmlDocument xmlRetorno = new Util.Transmissao().TransmitirNFE(xmlEnvio, certificado, enderecoWebService);
@@ -68,9 +67,8 @@ namespace EvraLix.NF_e
                 var xmlEnvio = CriarEnvelope(xmlNFe, nfce.Ide_CodUFEmitente.ToString());
                 var hlp = new Util.XmlHelper();
 
-                // XmlEnvio ends up holding either the path of the saved file or the raw XML text,
-                // depending on this flag. Code that reads XmlEnvio later has to know which of the
-                // two it holds.
+                // XmlEnvio holds the envelope's XML text either way: SalvarXML returns it after
+                // writing the file, and without this flag the text is stored directly.
                 if (salvarAquivosXML)
                 {
                     //Salvar XML de envio
