@@ -59,6 +59,12 @@ namespace EvraLix.NF_e.Exemplo
                 case "confirmar": new ConfirmacaoRecebimento().Confirmar(nfe, certificado); break;
                 case "nfce": new EnvioNFCe().TransmitirNFCe(nfe, certificado, nfe.XmlSalvarAquivo); break;
                 case "nfce-contingencia": new EnvioNFCe().TransmitirNFCeContigencia(nfe, certificado); break;
+                case "danfe": new DanfeNFe(nfe).GerarDanfe(); break;
+                case "danfce": new DanfeNFCe(nfe).GerarDanfe(); break;
+                case "qrcode":
+                    Console.WriteLine(new ImpressaoNFCe.QRCodeHelper().CalcularValorQRCode(nfe));
+                    Console.WriteLine(new ImpressaoNFCe.QRCodeHelper().RetornaCaminhoImagemQRCode(nfe));
+                    return 0;
                 default:
                     Console.Error.WriteLine("Ação desconhecida: " + args[0]);
                     return 2;

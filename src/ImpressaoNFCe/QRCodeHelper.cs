@@ -31,7 +31,7 @@ namespace EvraLix.NF_e.ImpressaoNFCe
             MemoryStream ms = GerarQRCode(nfe);
             string pathExe = Assembly.GetExecutingAssembly().Location;
             pathExe = Path.GetDirectoryName(pathExe);
-            string pathImg = string.Format("{0}\\QrCode_{1}.bmp", pathExe, nfe.Ide_ChaveAcessoNFe);
+            string pathImg = Path.Combine(pathExe, string.Format("QrCode_{0}.bmp", nfe.Ide_ChaveAcessoNFe));
 
             Image img = Image.FromStream(ms);
             img.Save(pathImg, System.Drawing.Imaging.ImageFormat.Bmp);
