@@ -61,6 +61,11 @@ namespace EvraLix.NF_e.Exemplo
                 case "nfce-contingencia": new EnvioNFCe().TransmitirNFCeContigencia(nfe, certificado); break;
                 case "danfe": new DanfeNFe(nfe).GerarDanfe(); break;
                 case "danfce": new DanfeNFCe(nfe).GerarDanfe(); break;
+                case "imprimir": new ImpressaoNFCe.Impressao().ImprimirNFCE(nfe, texto == "contingencia", texto != "sem-detalhe"); break;
+                case "gaveta": Console.WriteLine(new ImpressaoNFCe.Impressao().AbreGaveta(nfe.modeloImpressora_NFCE)); return 0;
+                case "centraliza": Console.WriteLine(new ImpressaoNFCe.Impressao().Centraliza(nfe.modeloImpressora_NFCE)); return 0;
+                case "descentraliza": Console.WriteLine(new ImpressaoNFCe.Impressao().Descentraliza(nfe.modeloImpressora_NFCE)); return 0;
+                case "status-impressora": Console.WriteLine(new ImpressaoNFCe.Impressao().StatusPapel(nfe.modeloImpressora_NFCE)); return 0;
                 case "qrcode":
                     Console.WriteLine(new ImpressaoNFCe.QRCodeHelper().CalcularValorQRCode(nfe));
                     Console.WriteLine(new ImpressaoNFCe.QRCodeHelper().RetornaCaminhoImagemQRCode(nfe));
