@@ -10,7 +10,7 @@ cd "$out"
 [ -f empresa.pfx ] && [ -f sefaz.pfx ] && [ -f ca.crt ] && exit 0
 
 openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -sha256 -keyout ca.key -out ca.crt \
-  -subj "/C=BR/O=SEFAZ Stand-in/CN=SEFAZ Stand-in AC de Teste" \
+  -subj "/C=BR/O=SEFAZ Stand-in/CN=SEFAZ Stand-in AC de Teste $(date +%s%N)" \
   -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 
 cat > sefaz.ext <<'EXT'
