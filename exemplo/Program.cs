@@ -49,6 +49,9 @@ namespace EvraLix.NF_e.Exemplo
             }
 
             NFe nfe = Serializacao.XMLParaClasse<NFe>(entrada);
+            // Como o host (Server.MapPath), passa a pasta dos PDF como caminho absoluto do site.
+            if (!string.IsNullOrEmpty(nfe.PDF_CaminhoDanfe))
+                nfe.PDF_CaminhoDanfe = Path.GetFullPath(nfe.PDF_CaminhoDanfe);
             switch (args[0])
             {
                 case "enviar": new EnvioNFe().TransmitirNFe(nfe, certificado); break;
