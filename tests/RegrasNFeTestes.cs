@@ -49,7 +49,7 @@ namespace EvraLix.NF_e.Tests
 
         private static XmlElement[] Grupos(XmlDocument doc, string grupo)
         {
-            return doc.GetElementsByTagName("det", NS).Cast<XmlElement>().Select(d => (XmlElement)(d.GetElementsByTagName(grupo, NS)[0] == null ? null : d.GetElementsByTagName(grupo, NS)[0].FirstChild)).ToArray();
+            return doc.GetElementsByTagName("det", NS).Cast<XmlElement>().Select(d => d.GetElementsByTagName(grupo, NS)[0]).Select(g => g == null ? null : (XmlElement)g.FirstChild).ToArray();
         }
 
         [Fact]
