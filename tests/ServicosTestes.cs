@@ -17,12 +17,12 @@ namespace EvraLix.NF_e.Tests
         {
             int cStat;
             string motivo;
-            new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 43, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
+            new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 35, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
             Assert.Equal(107, cStat);
             Assert.Equal("Servico em Operacao", motivo);
 
             Ambiente.SefazForaDoAr();
-            new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 43, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
+            new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 35, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
             Assert.Equal(5, cStat);
             Assert.StartsWith("Não foi possível estabelecer comunicação com o Sefaz", motivo);
         }

@@ -2,9 +2,11 @@
 # Stand-in: cria com openssl os certificados de teste do SEFAZ stand-in (nada disto é segredo real
 # e nada é versionado): a AC de teste, o certificado TLS dos endereços da SEFAZ usados nos testes
 # e o certificado A1 (PFX) da empresa emitente usado pelo exemplo e pelos testes.
+# O certificado TLS cobre todo endereço https:// que src/WebServiceURL.cs nomeia, nos dois ambientes.
 # Uso: gerar-certificados.sh <pasta de saída>
 set -euo pipefail
 out=${1:-$(dirname "$0")/cert}
+enderecos=$(grep -o 'https://[^/"]*' "$(dirname "$0")/../../src/WebServiceURL.cs" | sed 's|https://|DNS:|' | sort -u | paste -sd, -)
 mkdir -p "$out"
 cd "$out"
 [ -f empresa.pfx ] && [ -f sefaz.pfx ] && [ -f ca.crt ] && exit 0
@@ -13,11 +15,11 @@ openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -sha256 -keyout ca.key -out
   -subj "/C=BR/O=SEFAZ Stand-in/CN=SEFAZ Stand-in AC de Teste $(date +%s%N)" \
   -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
 
-cat > sefaz.ext <<'EXT'
+cat > sefaz.ext <<EXT
 basicConstraints=CA:FALSE
 keyUsage=digitalSignature,keyEncipherment
 extendedKeyUsage=serverAuth
-subjectAltName=DNS:*.sefaz.rs.gov.br,DNS:*.nfe.sefaz.rs.gov.br,DNS:*.sefazvirtual.rs.gov.br,DNS:*.nfe.sefazvirtual.rs.gov.br,DNS:*.svc.fazenda.gov.br,DNS:*.sefazvirtual.fazenda.gov.br,DNS:*.nfe.fazenda.gov.br
+subjectAltName=$enderecos
 EXT
 openssl req -newkey rsa:2048 -nodes -keyout sefaz.key -out sefaz.csr -subj "/C=BR/O=SEFAZ Stand-in/CN=*.sefaz.rs.gov.br" 2>/dev/null
 openssl x509 -req -in sefaz.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -sha256 -extfile sefaz.ext -out sefaz.crt 2>/dev/null
