@@ -21,7 +21,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_ConsultaStatusServico
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeStatusServico2\"><cUF></cUF><versaoDados>3.10</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeStatusServico2\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeStatusServico2", "3.10"); }
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_ConsultaCadastro_v2_00
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/CadConsultaCadastro2\"><cUF></cUF><versaoDados>2.00</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/CadConsultaCadastro2\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("CadConsultaCadastro2", "2.00"); }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_Inut_Numeracao_v2_00
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeInutilizacao2\"><cUF></cUF><versaoDados>2.00</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeInutilizacao2\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeInutilizacao2", "2.00"); }
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_Request_NfeRecepcao2_v3_10
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeAutorizacao\"><cUF></cUF><versaoDados>3.10</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeAutorizacao\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeAutorizacao", "3.10"); }
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_Request_NfCeRecepcao2_v3_10
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeAutorizacao\"><cUF></cUF><versaoDados>3.10</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeAutorizacao\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeAutorizacao", "3.10"); }
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_ConsultaReciboNFe
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeRetAutorizacao\"><cUF></cUF><versaoDados>3.10</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeRetAutorizacao\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeRetAutorizacao", "3.10"); }
         }
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_ConsultaSituacaoNFE_3_10
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeConsulta2\"><cUF></cUF><versaoDados>3.10</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/NfeConsulta2\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("NfeConsulta2", "3.10"); }
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_Cancelamento
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"><cUF></cUF><versaoDados>1.00</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("RecepcaoEvento", "1.00"); }
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_CartaCorrecao
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"><cUF></cUF><versaoDados>1.00</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("RecepcaoEvento", "1.00"); }
         }
 
         /// <summary>
@@ -93,8 +93,21 @@ namespace EvraLix.NF_e
         /// </summary>
         public static string SOAP_RecepcaoEvento
         {
-            get { return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\"><soap12:Header><nfeCabecMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"><cUF></cUF><versaoDados>1.00</versaoDados></nfeCabecMsg></soap12:Header><soap12:Body><nfeDadosMsg xmlns=\"http://www.portalfiscal.inf.br/nfe/wsdl/RecepcaoEvento\"></nfeDadosMsg></soap12:Body></soap12:Envelope>"; }
+            get { return Envelope("RecepcaoEvento", "1.00"); }
         }
         #endregion
+
+        /// <summary>
+        /// Monta o envelope SOAP 1.2 do serviço: cabeçalho com cUF vazio e a versão dos dados, e nfeDadosMsg vazio.
+        /// </summary>
+        /// <param name="servico">Nome do serviço no namespace http://www.portalfiscal.inf.br/nfe/wsdl/</param>
+        /// <param name="versaoDados">Versão do leiaute dos dados</param>
+        private static string Envelope(string servico, string versaoDados)
+        {
+            string ns = "http://www.portalfiscal.inf.br/nfe/wsdl/" + servico;
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap12:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap12=\"http://www.w3.org/2003/05/soap-envelope\">"
+                + "<soap12:Header><nfeCabecMsg xmlns=\"" + ns + "\"><cUF></cUF><versaoDados>" + versaoDados + "</versaoDados></nfeCabecMsg></soap12:Header>"
+                + "<soap12:Body><nfeDadosMsg xmlns=\"" + ns + "\"></nfeDadosMsg></soap12:Body></soap12:Envelope>";
+        }
     }
 }
