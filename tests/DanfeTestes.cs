@@ -96,7 +96,7 @@ namespace EvraLix.NF_e.Tests
             using (Bitmap imagem = new Bitmap(helper.GerarQRCode(nfce)))
             {
                 Assert.Equal(180, imagem.Width);
-                Assert.Equal(valor, new ZXing.BarcodeReader().Decode(imagem).Text);
+                Assert.Equal(valor, new ZXing.BarcodeReader { Options = { PossibleFormats = new[] { ZXing.BarcodeFormat.QR_CODE } } }.Decode(imagem).Text);
             }
 
             string caminho = helper.RetornaCaminhoImagemQRCode(nfce);
