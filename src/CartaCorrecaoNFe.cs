@@ -10,7 +10,7 @@ namespace EvraLix.NF_e
 {
     /// <summary>
     /// Sends a correction letter event (110110) for an issued invoice and writes the result back
-    /// onto the NFe, including the event protocol in nfe.Protocolo.
+    /// onto the NFe, including the event protocol in nfe.ProtocoloCartaCorrecao.
     /// </summary>
     public class CartaCorrecaoNFe
     {
@@ -52,15 +52,15 @@ namespace EvraLix.NF_e
                 #endregion  
 
                 #region 3. Processando o retorno do webservice                
-                // ProcessarRetorno may overwrite nfe.Protocolo, so the check below sees the event
-                // protocol only when the event was accepted and an nProt came back.
+                // ProcessarRetorno sets nfe.ProtocoloCartaCorrecao only when the event was accepted
+                // and an nProt came back.
                 ProcessarRetorno(nfe, envelope, retNfe);
                 #endregion
 
-                // The return file is saved only when nfe.Protocolo is non-empty; a rejected letter
-                // leaves no return file. A protocol left over from earlier, for example the
-                // authorization protocol, also passes this check.
-                if (!string.IsNullOrEmpty(nfe.Protocolo))
+                // The return file is saved only when nfe.ProtocoloCartaCorrecao is non-empty; a
+                // rejected first letter leaves no return file. A protocol left over from an earlier
+                // accepted letter also passes this check.
+                if (!string.IsNullOrEmpty(nfe.ProtocoloCartaCorrecao))
                 {
                     // Salvar arquivo xml
                     xmlHelper.SalvarXML(retNfe, nfe.Ide_ChaveAcessoNFe, pathArquivoHelper.CartaCorreca_Retorno, Tipo_Prefixo_Arquivo_NFE.cart_ret_);
@@ -105,21 +105,19 @@ namespace EvraLix.NF_e
             //Verifica o status do retorno igual a (135 - Evento registrado e vinculado a NF-e / 128 - Lote de evento processado
             if (tpStatus.Equals("128") || tpStatus.Equals("135"))
             {
-                // The first nProt in the return is taken as the event protocol and replaces the
-                // NFe's existing Protocolo.
+                // The first nProt in the return is taken as the event protocol; the NFe's
+                // authorization Protocolo is kept for the later events.
                 if (xmlRetorno.GetElementsByTagName("nProt").Count > 0)
                 {
                     //Número do protocolo associado ao evento - grupo RetEvento
-                    nfe.Protocolo = xmlRetorno.GetElementsByTagName("nProt")[0].InnerText;
+                    nfe.ProtocoloCartaCorrecao = xmlRetorno.GetElementsByTagName("nProt")[0].InnerText;
                 }
 
                 if (xmlRetorno.GetElementsByTagName("dhRegEvento").Count > 0)
                 {
                     //Data/hora de registro do evento
                     string dhRegEvento = xmlRetorno.GetElementsByTagName("dhRegEvento")[0].InnerText;
-                    // DataHoraAutorizacao is overwritten with the event registration time, not the
-                    // invoice's authorization time.
-                    nfe.DataHoraAutorizacao = ConversorHelper.FormataDataHora(dhRegEvento);
+                    nfe.DataHoraCartaCorrecao = ConversorHelper.FormataDataHora(dhRegEvento);
                 }
 
                 nfe.Situacao = 2;

@@ -46,8 +46,10 @@ namespace EvraLix.NF_e
             }
             catch(Exception ex)
             {
-                // Only Motivo is set on failure, with an "Erro:" prefix; cStat and Situacao keep
-                // their prior values.
+                // On failure Motivo gets the message with an "Erro:" prefix, and cStat and Situacao
+                // are set as for a return with no event.
+                nfe.cStat = string.Empty;
+                nfe.Situacao = 3;
                 nfe.Motivo = "Erro:" + ex.Message;
             }
         }

@@ -113,15 +113,6 @@ namespace EvraLix.NF_e
                 motivoRetorno = xmlRetorno.GetElementsByTagName("xMotivo")[0].InnerText;
             }
 
-            //Define a situacao do lote como erro de consulta
-            int situacaoLote = 3;
-
-            //Verifica se a nota esta autorizada
-            if (codigoStatus.Equals("100") || codigoStatus.Equals("104"))
-            {
-                situacaoLote = 2;
-            }
-
             string cMsg = string.Empty;
             if (xmlRetorno.GetElementsByTagName("cMsg").Count > 0)
             {
@@ -164,6 +155,15 @@ namespace EvraLix.NF_e
                 {
                     motivoRetorno = temp.GetElementsByTagName("xMotivo")[0].InnerText;
                 }
+            }
+
+            //Define a situacao do lote como erro de consulta
+            int situacaoLote = 3;
+
+            //Verifica se a nota esta autorizada
+            if (codigoStatus.Equals("100") || codigoStatus.Equals("104"))
+            {
+                situacaoLote = 2;
             }
 
             //Formata o retorno

@@ -33,7 +33,7 @@ namespace EvraLix.NF_e
 
                 if (nfe.Ide_CodUFEmitente == 51)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 }
 
                 XmlDocument xmlRetorno = new Transmissao().TransmitirNFE(xmlDoc, certificado, url, null);// transmite para o fisco

@@ -949,8 +949,8 @@ namespace EvraLix.NF_e
 
             IList<string> valores = new List<string>();
             IList<ItemsChoiceType3> elementos = new List<ItemsChoiceType3>();
-            valores.Add(Decimal2(nfeItem.Prod_PisOut_ValorBC));
-            elementos.Add(ItemsChoiceType3.vBC);
+            valores.Add(Decimal2(nfeItem.Prod_CofinsQ_QuantBCProd));
+            elementos.Add(ItemsChoiceType3.qBCProd);
             valores.Add(Decimal2(nfeItem.Prod_CofinsQ_ValorAliProd));
             elementos.Add(ItemsChoiceType3.vAliqProd);
 

@@ -1724,9 +1724,9 @@ namespace EvraLix.NF_e
 
             IList<string> cofOut = new List<string>();
             IList<ItemsChoiceType3> cofItem = new List<ItemsChoiceType3>();
-            // The quantity variant reuses the Outr type, pairing vBC with vAliqProd.
-            cofOut.Add(ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_PisOut_ValorBC, _decimal2casas, '.'));
-            cofItem.Add(ItemsChoiceType3.vBC);
+            // The quantity variant reuses the Outr type, pairing qBCProd with vAliqProd.
+            cofOut.Add(ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_CofinsQ_QuantBCProd, _decimal2casas, '.'));
+            cofItem.Add(ItemsChoiceType3.qBCProd);
             cofOut.Add(ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_CofinsQ_ValorAliProd, _decimal2casas, '.'));
             cofItem.Add(ItemsChoiceType3.vAliqProd);
             obj.vCOFINS = ValidarCampo.ValidarCampoDecimal(nfeItem.Prod_Cofins_Valor, _decimal2casas, '.');

@@ -192,7 +192,7 @@ namespace EvraLix.NF_e
 
             //Informação de envio da serie numérica
             string serie = inutilNumNfe.Serie.ToString();
-            infInut.serie = serie.Replace("0", string.Empty);
+            infInut.serie = serie;
 
             //Informação de envio do ambiente
             String tpAmb = string.Format("Item{0}", inutilNumNfe.Ambiente);

@@ -190,9 +190,7 @@ namespace EvraLix.NF_e
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.ba.gov.br/webservices/NfeAutorizacao/NfeAutorizacao.asmx" : "https://hnfe.sefaz.ba.gov.br/webservices/NfeAutorizacao/NfeAutorizacao.asmx";
                     break;
                 case Tipo_Cod_Estados_IBGE.CE:
-                    // For Ceará the production branch is an empty string, so only the homologation
-                    // environment yields an address from this case.
-                    retorno = nfe.Ide_Ambiente == 1 ? "" : "https://nfeh.sefaz.ce.gov.br/nfe2/services/NfeAutorizacao?wsdl";
+                    retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.ce.gov.br/nfe2/services/NfeAutorizacao?wsdl" : "https://nfeh.sefaz.ce.gov.br/nfe2/services/NfeAutorizacao?wsdl";
                     break;
                 case Tipo_Cod_Estados_IBGE.GO:
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.go.gov.br/nfe/services/v2/NfeAutorizacao?wsdl" : "https://homolog.sefaz.go.gov.br/nfe/services/v2/NfeAutorizacao?wsdl";
@@ -210,9 +208,7 @@ namespace EvraLix.NF_e
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.pe.gov.br/nfe-service/services/NfeAutorizacao?wsdl" : "https://nfehomolog.sefaz.pe.gov.br/nfe-service/services/NfeAutorizacao?wsdl";
                     break;
                 case Tipo_Cod_Estados_IBGE.PR:
-                    // For Paraná the production branch is an empty string; only homologation
-                    // yields an address here.
-                    retorno = nfe.Ide_Ambiente == 1 ? "" : "https://homologacao.nfe.fazenda.pr.gov.br/nfe/NFeAutorizacao3?wsdl";
+                    retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.fazenda.pr.gov.br/nfe/NFeAutorizacao3?wsdl" : "https://homologacao.nfe.fazenda.pr.gov.br/nfe/NFeAutorizacao3?wsdl";
                     break;
                 case Tipo_Cod_Estados_IBGE.SP:
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.fazenda.sp.gov.br/ws/nfeautorizacao.asmx" : "https://homologacao.nfe.fazenda.sp.gov.br/ws/nfeautorizacao.asmx";
@@ -242,7 +238,7 @@ namespace EvraLix.NF_e
                     break;
             }
 
-            // Empty for unmapped codes and for the empty production entries above.
+            // Empty only when the state code matched no case.
             return retorno;
         }
 
@@ -268,7 +264,6 @@ namespace EvraLix.NF_e
                 case Tipo_Cod_Estados_IBGE.BA:
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.ba.gov.br/webservices/NfeRetAutorizacao/NfeRetAutorizacao.asmx" : "https://hnfe.sefaz.ba.gov.br/webservices/NfeRetAutorizacao/NfeRetAutorizacao.asmx";
                     break;
-                // Unlike authorization, Ceará has a production address here.
                 case Tipo_Cod_Estados_IBGE.CE:
                     retorno = nfe.Ide_Ambiente == 1 ? "https://nfe.sefaz.ce.gov.br/nfe2/services/NfeRetAutorizacao?wsdl" : "https://nfeh.sefaz.ce.gov.br/nfe2/services/NfeRetAutorizacao?wsdl";
                     break;

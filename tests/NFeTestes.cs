@@ -52,7 +52,9 @@ namespace EvraLix.NF_e.Tests
         [Fact]
         public void Recibo_AutorizaGeraDistribuicaoERejeitaDuplicadaERecibosDesconhecidos()
         {
-            NFe nfe = Autorizada();
+            NFe nfe = NotaExemplo();
+            nfe.Info_Complementares = "Entrega após às 14h, portão azul";
+            new ConsultaReciboNFe().ConsultaReciboNFE(new EnvioNFe().TransmitirNFe(nfe, Ambiente.Certificado), Ambiente.Certificado);
             Assert.Equal("100", nfe.cStat);
             Assert.Equal(2, nfe.Situacao);
             Assert.Equal(15, nfe.Protocolo.Length);
@@ -62,6 +64,7 @@ namespace EvraLix.NF_e.Tests
             Assert.Equal("nfeProc", proc.DocumentElement.Name);
             Assert.Equal(nfe.Protocolo, proc.GetElementsByTagName("nProt")[0].InnerText);
             Assert.NotNull(proc.GetElementsByTagName("Signature")[0]);
+            Assert.Equal("Entrega após às 14h, portão azul", proc.GetElementsByTagName("infCpl")[0].InnerText);
             Assert.True(File.Exists(Path.Combine(_site, "NFe/Distribuicao", _mes, nfe.Ide_ChaveAcessoNFe + "-procNFe.xml")));
 
             NFe segunda = NotaExemplo();
@@ -69,6 +72,7 @@ namespace EvraLix.NF_e.Tests
             new EnvioNFe().TransmitirNFe(segunda, Ambiente.Certificado);
             new ConsultaReciboNFe().ConsultaReciboNFE(segunda, Ambiente.Certificado);
             Assert.Equal("204", segunda.cStat);
+            Assert.Equal(3, segunda.Situacao);
             Assert.Null(segunda.Protocolo);
             Assert.Null(segunda.XmlDistribuicao);
 
@@ -126,12 +130,16 @@ namespace EvraLix.NF_e.Tests
             new CartaCorrecaoNFe().EnviarCartaCorrecao(nfe, Ambiente.Certificado, "Corrigir o endereço de entrega");
             Assert.Equal("135", nfe.cStat);
             Assert.Equal(2, nfe.Situacao);
-            Assert.NotEqual(autorizacao, nfe.Protocolo);
+            Assert.Equal(autorizacao, nfe.Protocolo);
+            Assert.Equal(15, nfe.ProtocoloCartaCorrecao.Length);
             Assert.True(File.Exists(Path.Combine(_site, "NFe/CartaoCorrecao", _mes, nfe.Ide_ChaveAcessoNFe + "-cart.xml")));
             Assert.True(File.Exists(Path.Combine(_site, "NFe/Distribuicao", _mes, "CartaCorrecao", nfe.Ide_ChaveAcessoNFe + "-cart-ret.xml")));
 
             new CartaCorrecaoNFe().EnviarCartaCorrecao(nfe, Ambiente.Certificado, "");
             Assert.Equal("Não foi especificado uma correção para o evento.", nfe.Motivo);
+
+            new CancelamentoNFE().SolicitarCancelamento(nfe, "Erro na emissao da nota", Ambiente.Certificado);
+            Assert.Equal("135 - Evento registrado e vinculado a NF-e", nfe.Motivo);
         }
 
         [Fact]

@@ -99,16 +99,18 @@ namespace EvraLix.NF_e.Tests
         [Fact]
         public void PISECOFINS_GrupoPeloCST()
         {
-            NFeItem qtde = Item(0, -1, 3, 1);
+            NFeItem qtde = Item(0, -1, 3, 3);
             qtde.Prod_PisQ_QuantBCProd = 2; qtde.Prod_PisQ_ValorAliquota = 0.5m; qtde.Prod_Pis_Valor = 1;
+            qtde.Prod_CofinsQ_QuantBCProd = 2; qtde.Prod_CofinsQ_ValorAliProd = 0.7m; qtde.Prod_PisOut_ValorBC = 9; qtde.Prod_Cofins_Valor = 1.4m;
             XmlDocument doc = Enviar(NFeTestes.NotaExemplo(), Item(0, -1, 1, 2), qtde, Item(0, -1, 7, 7), Item(0, -1, 99, 99), Item(0, -1, 1, 57));
 
             Assert.Equal(new[] { "PISAliq", "PISQtde", "PISNT", "PISOutr", "PISAliq" }, Grupos(doc, "PIS").Select(e => e.Name));
             Assert.Equal(new[] { "01", "03", "07", "99", "01" }, Grupos(doc, "PIS").Select(e => e["CST"].InnerText));
             Assert.Equal(new[] { "2.00", "0.50", "1.00" }, Grupos(doc, "PIS")[1].ChildNodes.Cast<XmlNode>().Skip(1).Select(n => n.InnerText));
             XmlElement[] cofins = Grupos(doc, "COFINS");
-            Assert.Equal(new[] { "COFINSAliq", "COFINSAliq", "COFINSNT", "COFINSOutr" }, cofins.Take(4).Select(e => e.Name));
+            Assert.Equal(new[] { "COFINSAliq", "COFINSOutr", "COFINSNT", "COFINSOutr" }, cofins.Take(4).Select(e => e.Name));
             Assert.Equal("02", cofins[0]["CST"].InnerText);
+            Assert.Equal(new[] { "qBCProd:2.00", "vAliqProd:0.70", "vCOFINS:1.40" }, cofins[1].ChildNodes.Cast<XmlNode>().Skip(1).Select(n => n.Name + ":" + n.InnerText));
             Assert.Null(cofins[4]);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using EvraLix.NF_e.Entidade;
 using Xunit;
 
@@ -20,6 +21,10 @@ namespace EvraLix.NF_e.Tests
             new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 35, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
             Assert.Equal(107, cStat);
             Assert.Equal("Servico em Operacao", motivo);
+
+            new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 51, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
+            Assert.Equal(107, cStat);
+            Assert.False(ServicePointManager.SecurityProtocol.HasFlag(SecurityProtocolType.Ssl3));
 
             Ambiente.SefazForaDoAr();
             new ConsultaStatusServico().Consultar(new NFe { Ide_CodUFEmitente = 35, Ide_Ambiente = 2 }, Ambiente.Certificado, out cStat, out motivo);
@@ -51,7 +56,7 @@ namespace EvraLix.NF_e.Tests
             int inicio = new Random().Next(100000, 900000);
             Func<InutilizacaoNumeracaoNFe> pedido = () => new InutilizacaoNumeracaoNFe
             {
-                CodUf = 43, Ambiente = 2, Ano = 26, Modelo = 55, Serie = 1, NumInicial = inicio, NumFinal = inicio + 5,
+                CodUf = 43, Ambiente = 2, Ano = 26, Modelo = 55, Serie = 10, NumInicial = inicio, NumFinal = inicio + 5,
                 Cnpj = "12345678000195", Justificativa = "Falha no sistema, numeração pulada"
             };
 

@@ -27,6 +27,10 @@ namespace EvraLix.NF_e.Tests
             Assert.Equal("https://nfe.sefaz.rs.gov.br/ws/NfeInutilizacao/NfeInutilizacao2.asmx", WebServiceURL.DefineURLInutilizacao(new InutilizacaoNumeracaoNFe { CodUf = 43, Ambiente = 1 }));
             Assert.Equal("", WebServiceURL.DefineURLConsultaCadastro(new CadastroContribuinte { CodUF = 15 }));
             Assert.Equal("", WebServiceURL.DefineURLAutorizacao(new NFe { Ide_CodUFEmitente = 99, Ide_Ambiente = 2 }));
+            // Quem tem endereço de retorno da autorização tem o da autorização, nos dois ambientes.
+            foreach (Tipo_Cod_Estados_IBGE uf in Enum.GetValues(typeof(Tipo_Cod_Estados_IBGE)))
+                foreach (NFe nota in new[] { new NFe { Ide_CodUFEmitente = (int)uf, Ide_Ambiente = 1 }, new NFe { Ide_CodUFEmitente = (int)uf, Ide_Ambiente = 2 } })
+                    Assert.Equal(WebServiceURL.DefineURLAutorizacaoRetorno(nota) == "", WebServiceURL.DefineURLAutorizacao(nota) == "");
         }
 
         [Fact]

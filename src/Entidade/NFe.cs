@@ -51,6 +51,8 @@ namespace EvraLix.NF_e.Entidade
         private string _protocolo;
         private string _protocoloCancelameto;
         private string _protocoloConfRecebto;
+        private string _protocoloCartaCorrecao;
+        private string _dataHoraCartaCorrecao;
         private string _dataHoraAutorizacao;
         private int _situacao;
         private int _codSolicitacaoServico;
@@ -278,6 +280,21 @@ namespace EvraLix.NF_e.Entidade
         {
             get { return _protocoloConfRecebto; }
             set { _protocoloConfRecebto = value; }
+        }
+
+        /// <summary>
+        /// Protocolo e data/hora de registro da última carta de correção aceita.
+        /// </summary>
+        public string ProtocoloCartaCorrecao
+        {
+            get { return _protocoloCartaCorrecao; }
+            set { _protocoloCartaCorrecao = value; }
+        }
+
+        public string DataHoraCartaCorrecao
+        {
+            get { return _dataHoraCartaCorrecao; }
+            set { _dataHoraCartaCorrecao = value; }
         }
 
         /// <summary>

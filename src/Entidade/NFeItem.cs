@@ -90,6 +90,7 @@ namespace EvraLix.NF_e.Entidade
         private decimal _prodPisSTValor;
         private decimal _prodCofinsAliqValorBC;
         private decimal _prodCofinsAliqPercAliquota;
+        private decimal _prodCofinsQQuantBCProd;
         private decimal _prodCofinsQValorAliProd;
         private decimal _prodCofinsOutValorBC;
         private decimal _prodCofinsOutPercAliq;
@@ -525,6 +526,12 @@ namespace EvraLix.NF_e.Entidade
         {
             get { return _prodCofinsAliqPercAliquota; }
             set { _prodCofinsAliqPercAliquota = value; }
+        }
+
+        public decimal Prod_CofinsQ_QuantBCProd
+        {
+            get { return _prodCofinsQQuantBCProd; }
+            set { _prodCofinsQQuantBCProd = value; }
         }
 
         public decimal Prod_CofinsQ_ValorAliProd

@@ -1168,6 +1168,7 @@ namespace EvraLix.NF_e.Schemas.leiauteNFe_v3_10
         public TNFeInfNFeDetImpostoCOFINSCOFINSOutrCST CST { get; set; }
 
         [XmlElement("pCOFINS", typeof(string))]
+        [XmlElement("qBCProd", typeof(string))]
         [XmlElement("vAliqProd", typeof(string))]
         [XmlElement("vBC", typeof(string))]
         [XmlChoiceIdentifier("ItemsElementName")]
@@ -3259,6 +3260,7 @@ namespace EvraLix.NF_e.Schemas.leiauteNFe_v3_10
     public enum ItemsChoiceType3
     {
         pCOFINS,
+        qBCProd,
         vAliqProd,
         vBC
     }

@@ -39,7 +39,7 @@ namespace EvraLix.NF_e.Util
             webRequest.ContentType = "application/soap+xml; charset=utf-8";
 
             //preparando dados SOAP (stream)
-            byte[] byteArray = System.Text.Encoding.ASCII.GetBytes(xmlSOAPEnvelope.InnerXml);
+            byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(xmlSOAPEnvelope.InnerXml);
             // ContentLength is the encoded byte count and must be set before GetRequestStream.
             webRequest.ContentLength = byteArray.Length;
             // The certificate is presented to the server as the client identity during the TLS
@@ -56,13 +56,14 @@ namespace EvraLix.NF_e.Util
             dataStream.Close();
 
             //web response
-            WebResponse webResponse = webRequest.GetResponse();
-            StreamReader sr = new StreamReader(webResponse.GetResponseStream());
-
-            //captura response
-            string xmlSOAPResponse = sr.ReadLine();
-            // Closing the response frees the connection; an open one holds a slot of the host's connection limit.
-            webResponse.Close();
+            string xmlSOAPResponse;
+            // Disposing the response frees the connection; an open one holds a slot of the host's connection limit.
+            using (WebResponse webResponse = webRequest.GetResponse())
+            using (StreamReader sr = new StreamReader(webResponse.GetResponseStream()))
+            {
+                //captura response
+                xmlSOAPResponse = sr.ReadToEnd();
+            }
 
             //carregando retorno
             XmlDocument xmlDocSOAPResponse = new XmlDocument();

@@ -139,7 +139,7 @@ namespace EvraLix.NF_e.Stubs.Sefaz
         #region Serviços
 
         /// <summary>
-        /// Lê o envelope SOAP, chama o serviço pelo elemento de dados e devolve o envelope de resposta numa linha.
+        /// Lê o envelope SOAP, chama o serviço pelo elemento de dados e devolve o envelope de resposta, com a declaração XML numa linha própria.
         /// </summary>
         public string Processar(string envelope)
         {
@@ -170,7 +170,7 @@ namespace EvraLix.NF_e.Stubs.Sefaz
                 }
             }
 
-            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://www.w3.org/2003/05/soap-envelope\"><soap:Body>"
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<soap:Envelope xmlns:soap=\"http://www.w3.org/2003/05/soap-envelope\"><soap:Body>"
                 + string.Format("<{0} xmlns=\"{1}\">{2}</{0}>", resultado, servico, retorno)
                 + "</soap:Body></soap:Envelope>";
         }
