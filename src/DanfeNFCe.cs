@@ -45,12 +45,15 @@ namespace EvraLix.NF_e
         
         /// <summary>
         /// Writes the PDF to PDF_CaminhoDanfe, creating the folder if needed, then overwrites
-        /// PDF_CaminhoDanfe with the full file path. Calling this twice on the same NFe would
-        /// therefore treat the file path as a folder.
+        /// PDF_CaminhoDanfe with the full file path. Calling this again on the same NFe saves into
+        /// that file's folder.
         /// </summary>
         public void SalvarDanfePDF(MemoryStream msDanfe)
         {
             string caminhoDestino = Nfe.PDF_CaminhoDanfe;
+            // After an earlier save PDF_CaminhoDanfe holds that file's path; its folder is used again.
+            if (File.Exists(caminhoDestino))
+                caminhoDestino = Path.GetDirectoryName(caminhoDestino);
             if (!Directory.Exists(caminhoDestino))
                 Directory.CreateDirectory(caminhoDestino);
 
@@ -140,8 +143,8 @@ namespace EvraLix.NF_e
          }
 
         /// <summary>
-        /// Maps the NFe onto the single header row of the report. InfoComplementares is assigned
-        /// twice, and the later fixed text is what the report shows.
+        /// Maps the NFe onto the single header row of the report. InfoComplementares shows the
+        /// taxpayer's text, or a fixed greeting when there is none.
         /// </summary>
         public MV_DanfeNfce CarregarDadosNFCe(NFe nfe)
         {
@@ -185,7 +188,8 @@ namespace EvraLix.NF_e
             danfeNfce.ValorTotalTrib = nfe.Icms_ValorTatalAproxTrib.ToString();
 
             //Informações Complementares                
-            danfeNfce.InfoComplementares = "VOLTE SEMPRE!";
+            if (string.IsNullOrEmpty(danfeNfce.InfoComplementares))
+                danfeNfce.InfoComplementares = "VOLTE SEMPRE!";
 
             //CNPJ/CPF destinatario
             danfeNfce.CnpjCpfConsumidor = !string.IsNullOrEmpty(nfe.Dest_CNPJ)? nfe.Dest_CNPJ: nfe.Dest_CPF;
@@ -213,6 +217,7 @@ namespace EvraLix.NF_e
             System.Drawing.Image imgLogoContr = System.Drawing.Image.FromFile(Nfe.CaminhoLogoEmpresa);
             System.IO.MemoryStream mslogoContri = new System.IO.MemoryStream();
             imgLogoContr.Save(mslogoContri, System.Drawing.Imaging.ImageFormat.Jpeg);
+            imgLogoContr.Dispose();
             danfeNfce.LogoContribuinte = mslogoContri.ToArray();
 
             // After the loop QtdTotalItens equals the item count. With no items it is never

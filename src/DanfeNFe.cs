@@ -42,16 +42,21 @@ namespace EvraLix.NF_e
         public void GerarDanfe()
         {
             MemoryStream ms_Danfe = GerarDANFE_ReportViewer();
-            SalvarDanfePDF(ms_Danfe);
+            // Null when the header row could not be filled; the reason is in Nfe.Motivo.
+            if (ms_Danfe != null)
+                SalvarDanfePDF(ms_Danfe);
         }
 
         /// <summary>
         /// Same save rules as the consumer version: the file is replaced if it exists, and
-        /// PDF_CaminhoDanfe is overwritten with the file path.
+        /// PDF_CaminhoDanfe is overwritten with the file path, whose folder a later call uses.
         /// </summary>
         public void SalvarDanfePDF(MemoryStream msDanfe)
         {
             string caminhoDestino = Nfe.PDF_CaminhoDanfe;
+            // After an earlier save PDF_CaminhoDanfe holds that file's path; its folder is used again.
+            if (File.Exists(caminhoDestino))
+                caminhoDestino = Path.GetDirectoryName(caminhoDestino);
             if (!Directory.Exists(caminhoDestino))
                 Directory.CreateDirectory(caminhoDestino);
 
@@ -95,6 +100,8 @@ namespace EvraLix.NF_e
             CrDocumentoPDF.LocalReport.DataSources.Clear();
 
             IList<MV_Danfe> dt_Danfe = CarregarDadosDANFE();
+            if (dt_Danfe[0] == null)
+                return null;
             CrDocumentoPDF.LocalReport.DataSources.Add(new ReportDataSource("dts_danfe", dt_Danfe));
                        
             CrDocumentoPDF.LocalReport.Refresh();
@@ -138,7 +145,8 @@ namespace EvraLix.NF_e
 
         /// <summary>
         /// Fills the single header row. If the logo file does not exist, it sets Nfe.Motivo and
-        /// returns null, so the list bound to "dts_danfe" then holds one null entry.
+        /// returns null, so the list bound to "dts_danfe" then holds one null entry and no PDF is
+        /// rendered.
         /// </summary>
         public MV_Danfe CarregarDadosNFE()
         {
@@ -155,6 +163,7 @@ namespace EvraLix.NF_e
             System.Drawing.Image imgBarcode128 = CODE128.CreateDrawingImage(Color.Black, Color.White);
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             imgBarcode128.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+            imgBarcode128.Dispose();
             danfeNfe.CodBarras = ms.ToArray();
 
             //Logotipo da Empresa 
@@ -167,6 +176,7 @@ namespace EvraLix.NF_e
             System.Drawing.Image imgLogoDanfe = System.Drawing.Image.FromFile(Nfe.CaminhoLogoEmpresa);
             System.IO.MemoryStream msLogoDanfe = new System.IO.MemoryStream();
             imgLogoDanfe.Save(msLogoDanfe, System.Drawing.Imaging.ImageFormat.Jpeg);
+            imgLogoDanfe.Dispose();
             danfeNfe.LogoDanfe = msLogoDanfe.ToArray();
 
             //Chave de acesso do NF-e (44)                        

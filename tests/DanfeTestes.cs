@@ -63,6 +63,8 @@ namespace EvraLix.NF_e.Tests
             semLogo.PDF_CaminhoDanfe = Path.Combine(_site, "PDF");
             new DanfeNFe(semLogo).GerarDanfe();
             Assert.Equal("Arquivo do logotipo da empresa não especificado.", semLogo.Motivo);
+            Assert.Equal(Path.Combine(_site, "PDF"), semLogo.PDF_CaminhoDanfe);
+            Assert.False(File.Exists(Path.Combine(_site, "PDF", semLogo.Ide_ChaveAcessoNFe + ".pdf")));
         }
 
         [Fact]
@@ -77,6 +79,7 @@ namespace EvraLix.NF_e.Tests
             Assert.Matches(@"Dinheiro\s+20\.00", texto);
             Assert.Matches(@"Cartão\s+30\.00", texto);
             Assert.Contains("JOSE DA SILVA", texto);
+            Assert.Contains("Obrigado pela preferencia", texto);
             Assert.Contains(nfce.Protocolo, texto);
             Assert.Contains("180   180", Executar("pdfimages", "-list \"" + nfce.PDF_CaminhoDanfe + "\""));
         }

@@ -34,7 +34,7 @@ namespace EvraLix.NF_e.Tests
             string cupom = Spool();
 
             Assert.StartsWith("[MP2064] IniciaPorta USB", cupom);
-            Assert.Contains(" EMPRESA EXEMPLO LTDA", cupom);
+            Assert.Contains(" EMPRESA EXEMPLO LTDA\n\r RUA DOS ANDRADAS-1000 PORTO ALEGRE-RS\n\r", cupom);
             Assert.Contains("001 07891000315507 CAFE TORRADO E MOIDO TRADICIONAL EMBALAGEM A \n\r    VACUO 500 GRAMAS                    2.00 PC     17.50     35.00", cupom);
             Assert.Contains("002 004004 ACUCAR CRISTAL 1KG", cupom);
             Assert.Contains(" Qtd. total de itens: 2                   Valor Total:       50.00", cupom);

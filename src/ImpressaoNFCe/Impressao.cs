@@ -66,7 +66,7 @@ namespace EvraLix.NF_e.ImpressaoNFCe
 
             StringBuilder sb = new StringBuilder();
             sb.AppendFormat(" {0}\n\r", nfce.Emit_NomeRazaoSocial);
-            sb.AppendFormat(" {0}-{1} {2}-{3}\n\r", nfce.Emit_Logradouro, nfce.Emit_Numero, nfce.Dest_NomeMunicipio, nfce.Emit_SiglaUF);
+            sb.AppendFormat(" {0}-{1} {2}-{3}\n\r", nfce.Emit_Logradouro, nfce.Emit_Numero, nfce.Emit_NomeMunicipio, nfce.Emit_SiglaUF);
             ret = FormataTX(sb.ToString(), 2, 0, 0, 0, 1);
 
             sb = new StringBuilder();
@@ -163,7 +163,7 @@ namespace EvraLix.NF_e.ImpressaoNFCe
                         sb.AppendFormat("{0} {1} {2} {3} {4} {5}\n\r",
                             numeroItem.ToString().PadLeft(3, '0'),
                             descProd.PadRight(32, ' '),
-                            item.Prod_QuantidadeComercial.ToString("n2").PadLeft(7, '0'),
+                            item.Prod_QuantidadeComercial.ToString("n2").PadLeft(7, ' '),
                             unidadeMComercial,
                             item.Prod_ValorUnitario.ToString("n2").PadLeft(9, ' '),
                             item.Prod_ValorTotalProdutos.ToString("n2").PadLeft(9, ' '));

@@ -33,8 +33,9 @@ namespace EvraLix.NF_e.ImpressaoNFCe
             pathExe = Path.GetDirectoryName(pathExe);
             string pathImg = Path.Combine(pathExe, string.Format("QrCode_{0}.bmp", nfe.Ide_ChaveAcessoNFe));
 
-            Image img = Image.FromStream(ms);
-            img.Save(pathImg, System.Drawing.Imaging.ImageFormat.Bmp);
+            using (ms)
+            using (Image img = Image.FromStream(ms))
+                img.Save(pathImg, System.Drawing.Imaging.ImageFormat.Bmp);
             return pathImg;
         }
 
@@ -82,8 +83,10 @@ namespace EvraLix.NF_e.ImpressaoNFCe
                     }
                 }
 
+                drawing.Dispose();
                 var ms = new MemoryStream();
                 bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bmp.Dispose();
                 return ms;
             }
             // Returns null when the computed value is empty.
