@@ -26,9 +26,9 @@ namespace EvraLix.NF_e.Tests
             return nfe;
         }
 
-        public static NFe Autorizada()
+        public static NFe Autorizada(NFe nota = null)
         {
-            NFe nfe = new EnvioNFe().TransmitirNFe(NotaExemplo(), Ambiente.Certificado);
+            NFe nfe = new EnvioNFe().TransmitirNFe(nota ?? NotaExemplo(), Ambiente.Certificado);
             return new ConsultaReciboNFe().ConsultaReciboNFE(nfe, Ambiente.Certificado);
         }
 
@@ -54,7 +54,7 @@ namespace EvraLix.NF_e.Tests
         {
             NFe nfe = NotaExemplo();
             nfe.Info_Complementares = "Entrega após às 14h, portão azul";
-            new ConsultaReciboNFe().ConsultaReciboNFE(new EnvioNFe().TransmitirNFe(nfe, Ambiente.Certificado), Ambiente.Certificado);
+            Autorizada(nfe);
             Assert.Equal("100", nfe.cStat);
             Assert.Equal(2, nfe.Situacao);
             Assert.Equal(15, nfe.Protocolo.Length);
